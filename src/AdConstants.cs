@@ -1,0 +1,12 @@
+public class AdConstants {
+
+	public enum States
+	{
+		OnMainMenu,
+		OnPlaying,
+		OnPause,
+		OnGameOver
+	}
+
+	public static States currentState;
+}

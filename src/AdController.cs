@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class AdController : MonoBehaviour {
+
+	public void ShowRewardedVideo () {
+		AdNetwork.ShowRewardedVideo ();
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class ControllerScript {
+
+	public static void LoadMainMenuScene () {
+		Application.LoadLevel ("MainMenu");
+	}
+}

@@ -1,0 +1,10 @@
+public class GameModeManager {
+
+	public enum GameMode
+	{
+		MATCH,
+		TRAINING
+	}
+
+	public static GameMode mode;
+}
