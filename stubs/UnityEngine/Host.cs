@@ -240,9 +240,8 @@ namespace UnityEngine
 		/// <summary>Every root object goes but those that DontDestroyOnLoad keeps.</summary>
 		public static void LoadLevel (string name)
 		{
-			foreach (GameObject go in Host.scene.ToArray ())
-				if (go.transform.parent == null && !go.kept)
-					Host.DestroyNow (go);
+			foreach (GameObject go in Host.scene.Where (go => go.transform.parent == null && !go.kept).ToArray ())
+				Host.DestroyNow (go);
 			loadedLevelName = name;
 		}
 	}
