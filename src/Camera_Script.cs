@@ -266,9 +266,8 @@ public class Camera_Script : MonoBehaviour
 					
 					if (coregame.scoredbyvisiting) {
 						
-						// FindGameObjectWithTag returns the first tagged object found, not the
-						// player who scored.
-						PlayerScored = GameObject.FindGameObjectWithTag ("OponentTeam");
+						// The last opponent on the ball scored; else the first one found stands in.
+						PlayerScored = ball.lastBallOwner.tag == "OponentTeam" ? ball.lastBallOwner : GameObject.FindGameObjectWithTag ("OponentTeam");
 						
 						
 					} else {

@@ -45,6 +45,7 @@ public class InsufficientAmountDialogListener : MonoBehaviour
 		StoreMenuListener.state = StoreMenuListener.StoreMenuState.SELF_BUY;
 		GameObject prefab = Resources.Load("Menus/StoreMenu") as GameObject;
 		GameObject.Instantiate(prefab);
+		AlertDialogConfirmButtonClicked=null;
 		Destroy(transform.root.gameObject);
 	}
 	
@@ -52,6 +53,7 @@ public class InsufficientAmountDialogListener : MonoBehaviour
 		StoreMenuListener.state = StoreMenuListener.StoreMenuState.QUICK_BUY;
 		GameObject prefab = Resources.Load("Menus/StoreMenu") as GameObject;
 		GameObject.Instantiate(prefab);
+		AlertDialogConfirmButtonClicked=null;
 		Destroy(transform.root.gameObject);
 	}
 	
@@ -59,6 +61,7 @@ public class InsufficientAmountDialogListener : MonoBehaviour
 		// Needs an object tagged UI carrying an AdController in the scene.
 		GameObject.FindGameObjectWithTag ("UI").GetComponent<AdController> ().ShowRewardedVideo ();
 		MenuManager.state = MenuManager.MenuState.SELECTION_MENU;
+		AlertDialogConfirmButtonClicked=null;
 		Destroy (transform.root.gameObject);
 	}
 }

@@ -42,18 +42,16 @@ public class MenuTests
 	{
 		Program.BuildMatch ();
 		int confirmed = 0;
-		InsufficientAmountDialogListener.AlertDialogConfirmButtonClicked += () => confirmed++;
-		Action<InsufficientAmountDialogListener>[] buttons = { d => d.closeButtonClicked (), d => d.okButtonClicked (),
-			d => d.QuickBuyButtonClicked (), d => d.WatchVideoAdsClicked () };
+		// Each way out but OK drops the handler; only the last one, added before OK, runs.
+		Action<InsufficientAmountDialogListener>[] buttons = { d => d.closeButtonClicked (), d => d.storeMenuButtonClicked (),
+			d => d.QuickBuyButtonClicked (), d => d.WatchVideoAdsClicked (), d => d.okButtonClicked () };
 		int asked = AdNetwork.rewardedVideosAsked;
 		foreach (Action<InsufficientAmountDialogListener> press in buttons) {
+			InsufficientAmountDialogListener.AlertDialogConfirmButtonClicked += () => confirmed++;
 			press (Program.BuildDialog ());
 			Host.Frame (0.1f);
 			Assert.False (InScene ("InsufficientCoinsDialog"));
 		}
-		Assert.Equal (0, confirmed);
-		InsufficientAmountDialogListener.AlertDialogConfirmButtonClicked += () => confirmed++;
-		Program.BuildDialog ().okButtonClicked ();
 		Assert.Equal (1, confirmed);
 		Assert.Equal (StoreMenuListener.StoreMenuState.QUICK_BUY, StoreMenuListener.state);
 		Assert.True (InScene ("StoreMenu(Clone)"));
