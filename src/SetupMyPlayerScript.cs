@@ -53,18 +53,18 @@ public class SetupMyPlayerScript : MonoBehaviour {
 				
 				// Resources.Load returns null when no prefab matches the path, so beardNo must
 				// name an existing Beard_N prefab; the same holds for every Load here.
-				GameObject childPrefab= Instantiate (Resources.Load ("Prefabs/Beard/"  + "Beard_" + beardNo))as GameObject;
-				childPrefab.transform.parent =  PlayerHead.transform;
+				GameObject beardPrefab= Instantiate (Resources.Load ("Prefabs/Beard/"  + "Beard_" + beardNo))as GameObject;
+				beardPrefab.transform.parent =  PlayerHead.transform;
 
 				// An empty saved name means that part is not worn, so nothing is spawned for it.
 				if(moustache != string.Empty){
-					GameObject childPrefab3=  Instantiate (Resources.Load ("Prefabs/Mustache/" + moustache))as GameObject;
-					childPrefab3.transform.parent =  PlayerHead.transform;
+					GameObject moustachePrefab=  Instantiate (Resources.Load ("Prefabs/Mustache/" + moustache))as GameObject;
+					moustachePrefab.transform.parent =  PlayerHead.transform;
 				}
 				
 				if(hair != string.Empty){
-					GameObject childPrefab2=  Instantiate (Resources.Load ("Prefabs/Hair/" + hair))as GameObject;
-					childPrefab2.transform.parent =  PlayerHead.transform;
+					GameObject hairPrefab=  Instantiate (Resources.Load ("Prefabs/Hair/" + hair))as GameObject;
+					hairPrefab.transform.parent =  PlayerHead.transform;
 				}
 			}	
 			//MUSTACHE
@@ -72,18 +72,18 @@ public class SetupMyPlayerScript : MonoBehaviour {
 				
 				// Only the moustache comes from the preview index; beard and hair keep their saved
 				// values.
-				GameObject childPrefab3=  Instantiate (Resources.Load ("Prefabs/Mustache/" + "Mustache_" + moustacheNo))as GameObject;
-				childPrefab3.transform.parent =  PlayerHead.transform;
+				GameObject moustachePrefab=  Instantiate (Resources.Load ("Prefabs/Mustache/" + "Mustache_" + moustacheNo))as GameObject;
+				moustachePrefab.transform.parent =  PlayerHead.transform;
 				
 				if(beard != string.Empty){
 
-					GameObject childPrefab1= Instantiate (Resources.Load ("Prefabs/Beard/" + beard))as GameObject;
-					childPrefab1.transform.parent =  PlayerHead.transform;
+					GameObject beardPrefab= Instantiate (Resources.Load ("Prefabs/Beard/" + beard))as GameObject;
+					beardPrefab.transform.parent =  PlayerHead.transform;
 				}
 				
 				if(hair != string.Empty){
-					GameObject childPrefab2=  Instantiate (Resources.Load ("Prefabs/Hair/" + hair))as GameObject;
-					childPrefab2.transform.parent =  PlayerHead.transform;
+					GameObject hairPrefab=  Instantiate (Resources.Load ("Prefabs/Hair/" + hair))as GameObject;
+					hairPrefab.transform.parent =  PlayerHead.transform;
 				}
 			}	
 			
@@ -92,17 +92,17 @@ public class SetupMyPlayerScript : MonoBehaviour {
 
 				// Only the hair comes from the preview index; beard and moustache keep their saved
 				// values.
-				GameObject childPrefab2= Instantiate (Resources.Load ("Prefabs/Hair/" + "Hair_" + hairNo))as GameObject;
-				childPrefab2.transform.parent =  PlayerHead.transform;
+				GameObject hairPrefab= Instantiate (Resources.Load ("Prefabs/Hair/" + "Hair_" + hairNo))as GameObject;
+				hairPrefab.transform.parent =  PlayerHead.transform;
 			
 				if(beard != string.Empty){
-					GameObject childPrefab1= Instantiate (Resources.Load ("Prefabs/Beard/" + beard))as GameObject;
-					childPrefab1.transform.parent =  PlayerHead.transform;
+					GameObject beardPrefab= Instantiate (Resources.Load ("Prefabs/Beard/" + beard))as GameObject;
+					beardPrefab.transform.parent =  PlayerHead.transform;
 				}
 				
 				if(moustache != string.Empty){
-					GameObject childPrefab3=  Instantiate (Resources.Load ("Prefabs/Mustache/" + moustache))as GameObject;
-					childPrefab3.transform.parent =  PlayerHead.transform;
+					GameObject moustachePrefab=  Instantiate (Resources.Load ("Prefabs/Mustache/" + moustache))as GameObject;
+					moustachePrefab.transform.parent =  PlayerHead.transform;
 				}
 			}	
 
@@ -129,18 +129,18 @@ public class SetupMyPlayerScript : MonoBehaviour {
 					
 				if(beard != string.Empty){
 					
-					GameObject childPrefab1= Instantiate (Resources.Load ("Prefabs/Beard/" + beard))as GameObject;
-					childPrefab1.transform.parent =  PlayerHead.transform;
+					GameObject beardPrefab= Instantiate (Resources.Load ("Prefabs/Beard/" + beard))as GameObject;
+					beardPrefab.transform.parent =  PlayerHead.transform;
 				}
 				
 				if(moustache != string.Empty){
-					GameObject childPrefab3=  Instantiate (Resources.Load ("Prefabs/Mustache/" + moustache))as GameObject;
-					childPrefab3.transform.parent =  PlayerHead.transform;
+					GameObject moustachePrefab=  Instantiate (Resources.Load ("Prefabs/Mustache/" + moustache))as GameObject;
+					moustachePrefab.transform.parent =  PlayerHead.transform;
 				}
 
 				if(hair != string.Empty){
-					GameObject childPrefab2= Instantiate (Resources.Load ("Prefabs/Hair/" + hair))as GameObject;
-					childPrefab2.transform.parent =  PlayerHead.transform;
+					GameObject hairPrefab= Instantiate (Resources.Load ("Prefabs/Hair/" + hair))as GameObject;
+					hairPrefab.transform.parent =  PlayerHead.transform;
 				}
 			}	
 
@@ -154,18 +154,18 @@ public class SetupMyPlayerScript : MonoBehaviour {
 				// Outside the customization menu every head part is spawned from its saved name,
 				// each one only when it is set.
 				if(beard != string.Empty){
-					GameObject childPrefab1= Instantiate (Resources.Load ("Prefabs/Beard/" + beard))as GameObject;
-					childPrefab1.transform.parent =  PlayerHead.transform;
+					GameObject beardPrefab= Instantiate (Resources.Load ("Prefabs/Beard/" + beard))as GameObject;
+					beardPrefab.transform.parent =  PlayerHead.transform;
 				}
 		
 				if(moustache != string.Empty){
-					GameObject childPrefab3=  Instantiate (Resources.Load ("Prefabs/Mustache/" + moustache))as GameObject;
-					childPrefab3.transform.parent =  PlayerHead.transform;
+					GameObject moustachePrefab=  Instantiate (Resources.Load ("Prefabs/Mustache/" + moustache))as GameObject;
+					moustachePrefab.transform.parent =  PlayerHead.transform;
 				}
 
 				if(hair != string.Empty){
-					GameObject childPrefab2= Instantiate (Resources.Load ("Prefabs/Hair/" + hair))as GameObject;
-					childPrefab2.transform.parent =  PlayerHead.transform;
+					GameObject hairPrefab= Instantiate (Resources.Load ("Prefabs/Hair/" + hair))as GameObject;
+					hairPrefab.transform.parent =  PlayerHead.transform;
 				}
 
 
