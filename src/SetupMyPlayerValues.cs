@@ -45,10 +45,9 @@ public class SetupMyPlayerValues : MonoBehaviour {
 				// screen.
 				Instantiate(Resources.Load("Menus/PlayerCustomizationMenu"));
 
-				GameObject Prevroot = this.transform.root.gameObject;
 				// Destroying the root removes the whole current menu hierarchy, this script
 				// included.
-				Destroy(Prevroot);
+				Destroy(this.transform.root.gameObject);
 			
 		}
 
@@ -56,8 +55,7 @@ public class SetupMyPlayerValues : MonoBehaviour {
 			MenuManager.subState = MenuManager.SubMenuState.VERSUS;
 			Instantiate(Resources.Load("Menus/PlayerCustomizationMenu"));
 
-			GameObject Prevroot = this.transform.root.gameObject;
-			Destroy(Prevroot);
+			Destroy(this.transform.root.gameObject);
 		}
 
 
