@@ -317,10 +317,10 @@ public class Camera_Script : MonoBehaviour
 				{
 					
 					
-					GameObject OponentGoalKeeper = ball.owner;
+					GameObject goalKeeper = ball.owner;
 					
 					
-					if (OponentGoalKeeper) 
+					if (goalKeeper) 
 					{
 						// spawns on owner and targets on owner
 						
@@ -332,7 +332,7 @@ public class Camera_Script : MonoBehaviour
 							goalkeeperLook =  GameObject.FindGameObjectWithTag ("Goal_Trigger_Own").transform;
 						}					
 						
-						Vector3 wantedPos = OponentGoalKeeper.transform.position - OponentGoalKeeper.transform.forward * 15f + (OponentGoalKeeper.transform.up * 7f);
+						Vector3 wantedPos = goalKeeper.transform.position - goalKeeper.transform.forward * 15f + (goalKeeper.transform.up * 7f);
 						
 						// A factor of 0.75 closes 75% of the gap to the spot 15 behind and 7 above
 						// the keeper each frame.
