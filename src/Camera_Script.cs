@@ -162,7 +162,7 @@ public class Camera_Script : MonoBehaviour
 				    coregame.GetState () == CoreGame.InGameState.PREPARE_TO_KICK_OFF || 
 				    coregame.GetState () == CoreGame.InGameState.KICK_OFF ) {
 					
-					Vector3 wantedPosition = new Vector3 (0f, 0f, 0f);
+					Vector3 wantedPosition = Vector3.zero;
 					
 					if (sphere.owner != null) {
 						
