@@ -52,6 +52,9 @@ public class MenuTests
 			Host.Frame (0.1f);
 			Assert.False (InScene ("InsufficientCoinsDialog"));
 		}
+		// OK with no handler left must not throw.
+		Program.BuildDialog ().closeButtonClicked ();
+		Program.BuildDialog ().okButtonClicked ();
 		Assert.Equal (1, confirmed);
 		Assert.Equal (StoreMenuListener.StoreMenuState.QUICK_BUY, StoreMenuListener.state);
 		Assert.True (InScene ("StoreMenu(Clone)"));
